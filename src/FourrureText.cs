@@ -1,0 +1,33 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// On-screen fur total, increased once per kill.
+/// </summary>
+[Serializable]
+public class FourrureText : MonoBehaviour
+{
+    public int fourrure;
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void ApplyFourrure(int Up)
+    {
+        fourrure = checked(fourrure + Up);
+        // Concatenating with an empty string gives the int's text.
+        this.guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, fourrure);
+    }
+
+    public virtual void Main()
+    {
+    }
+
+    public FourrureText()
+    {
+    }
+}

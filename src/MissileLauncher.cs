@@ -1,0 +1,38 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Fires one projectile per press of Fire1 along this object's forward axis.
+/// </summary>
+[Serializable]
+public class MissileLauncher : MonoBehaviour
+{
+    public Rigidbody projectile;
+
+    public int speed;
+
+    public virtual void Update()
+    {
+        if (Input.GetButtonDown("Fire1"))
+        {
+            var clone = (Rigidbody)(object)UnityEngine.Object.Instantiate(projectile, transform.position, transform.rotation);
+            // Velocity is speed units per second along local z, 20 by default.
+            clone.velocity = transform.TransformDirection(new Vector3((float)0, (float)0, (float)speed));
+            // Keeps the projectile from colliding with the collider on this object's root the
+            // moment it spawns.
+            Physics.IgnoreCollision((Collider)(object)RuntimeServices.Coerce(UnityScript.Lang.UnityRuntimeServices.GetProperty((object)clone, "collider"), typeof(Collider)), (Collider)(object)RuntimeServices.Coerce(UnityScript.Lang.UnityRuntimeServices.GetProperty((object)UnityScript.Lang.UnityRuntimeServices.GetProperty((object)this.transform, "root"), "collider"), typeof(Collider)));
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+
+    public MissileLauncher()
+    {
+        speed = 20;
+    }
+}

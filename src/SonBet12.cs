@@ -1,0 +1,21 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+ public class SonBet12 : MonoBehaviour
+{
+	public void Update()
+	{
+	}
+
+	/// <summary>
+	/// Unmutes and restarts the clip from the start on every call.
+	/// </summary>
+	public void ApplyMute()
+	{
+		base.audio.mute = false;
+		base.audio.Play();
+	}
+}

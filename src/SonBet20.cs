@@ -1,0 +1,46 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+ public class SonBet20 : MonoBehaviour
+{
+	public void Update()
+	{
+		if (Time.time >= (float)this.nextime)
+		{
+			this.PlaySon();
+		}
+	}
+
+	public void PlaySon()
+	{
+		// Next sound is 10 to 59 whole seconds ahead; the int cast drops the fraction.
+		this.nextime = (int)(Time.time + (float)UnityEngine.Random.Range(10, 60));
+		// Range with ints excludes 6, so each of the five sounds has an equal chance.
+		int num = UnityEngine.Random.Range(1, 6);
+		if (num == 1)
+		{
+			GameObject.Find("SonBet21").SendMessageUpwards("ApplyMute");
+		}
+		else if (num == 2)
+		{
+			GameObject.Find("SonBet22").SendMessageUpwards("ApplyMute");
+		}
+		else if (num == 3)
+		{
+			GameObject.Find("SonBet23").SendMessageUpwards("ApplyMute");
+		}
+		else if (num == 4)
+		{
+			GameObject.Find("SonBet24").SendMessageUpwards("ApplyMute");
+		}
+		else if (num == 5)
+		{
+			GameObject.Find("SonBet25").SendMessageUpwards("ApplyMute");
+		}
+	}
+
+	private int nextime;
+}

@@ -1,0 +1,139 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+ public class VieChasseure : MonoBehaviour
+{
+	public void Update()
+	{
+		// State 0 picks a new target; state 1 keeps chasing the same one.
+		if (this.@bool == 0)
+		{
+			global::UnityEngine.GameObject[] array = GameObject.FindGameObjectsWithTag("Monstre");
+			// Int Range excludes the max, so the last element in the array is never picked; an
+			// empty array gives an index error.
+			this.OneMonster = array[UnityEngine.Random.Range(0, array.Length - 1)];
+			// Moves 0.1 units per frame on x toward the target, so speed depends on frame rate.
+			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", base.transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "x"))))
+			{
+				Transform transform = base.transform;
+				Vector3 position = base.transform.position;
+				float num = position.x = base.transform.position.x - 0.1f;
+				transform.position = position;
+			}
+			else
+			{
+				Transform transform2 = base.transform;
+				Vector3 position2 = base.transform.position;
+				float num2 = position2.x = base.transform.position.x + 0.1f;
+				transform2.position = position2;
+			}
+			// Same 0.1-unit step on z; y is never changed.
+			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", base.transform.position.z, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "z"))))
+			{
+				Transform transform3 = base.transform;
+				Vector3 position3 = base.transform.position;
+				float num3 = position3.z = base.transform.position.z - 0.1f;
+				transform3.position = position3;
+			}
+			else
+			{
+				Transform transform4 = base.transform;
+				Vector3 position4 = base.transform.position;
+				float num4 = position4.z = base.transform.position.z + 0.1f;
+				transform4.position = position4;
+			}
+			// After the first step, later frames chase the chosen target.
+			this.@bool = 1;
+			return;
+		}
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", base.transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "x"))))
+		{
+			Transform transform5 = base.transform;
+			Vector3 position5 = base.transform.position;
+			float num5 = position5.x = base.transform.position.x - 0.1f;
+			transform5.position = position5;
+		}
+		else
+		{
+			Transform transform6 = base.transform;
+			Vector3 position6 = base.transform.position;
+			float num6 = position6.x = base.transform.position.x + 0.1f;
+			transform6.position = position6;
+		}
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", base.transform.position.z, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "z"))))
+		{
+			Transform transform7 = base.transform;
+			Vector3 position7 = base.transform.position;
+			float num7 = position7.z = base.transform.position.z - 0.1f;
+			transform7.position = position7;
+		}
+		else
+		{
+			Transform transform8 = base.transform;
+			Vector3 position8 = base.transform.position;
+			float num8 = position8.z = base.transform.position.z + 0.1f;
+			transform8.position = position8;
+		}
+		// Straight-line 3D distance to the target, e.g. offsets 3, 4, 0 give 5.
+		float num9 = Mathf.Sqrt(RuntimeServices.UnboxSingle(RuntimeServices.Invoke(typeof(Mathf), "Abs", new object[]
+		{
+			RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "x"), base.transform.position.x), RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "x"), base.transform.position.x)), RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "z"), base.transform.position.z), RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "z"), base.transform.position.z))), RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "y"), base.transform.position.y), RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "y"), base.transform.position.y)))
+		})));
+		// Within 6 units the target is told it was caught and a new one is picked next frame.
+		if (num9 < 6f)
+		{
+			UnityRuntimeServices.Invoke(this.OneMonster, "SendMessageUpwards", new object[]
+			{
+				"ApplyDamageChasseur",
+				SendMessageOptions.DontRequireReceiver
+			}, typeof(MonoBehaviour));
+			this.@bool = 0;
+		}
+	}
+
+	public void ApplyDamage(int damage)
+	{
+		// Point is never set here, so it stays 0 unless changed elsewhere.
+		GameObject.Find("Score").gameObject.SendMessageUpwards("ApplyScore", this.Point, SendMessageOptions.DontRequireReceiver);
+	}
+
+	public void ApplyBlood(int damage)
+	{
+		// Any blood hit removes the hunter at once.
+		global::UnityEngine.Object.Destroy(base.gameObject);
+	}
+
+	public void ApplyBillboard()
+	{
+		this.RotateTowards(this.Hero.transform.position);
+	}
+
+	public void RotateTowards(Vector3 position)
+	{
+		Vector3 vector = position - base.transform.position;
+		vector.y = 0f;
+		if (vector.magnitude < 0.1f)
+		{
+			return;
+		}
+		// Turns at most a fraction 5*deltaTime of the way per frame, e.g. 0.083 at 60 fps.
+		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(vector), 5f * Time.deltaTime);
+		base.transform.eulerAngles = new Vector3(90f, base.transform.eulerAngles.y, 0f);
+	}
+
+	public void Main()
+	{
+		this.Hero = GameObject.Find("Hunter_1");
+	}
+
+	private int Point;
+
+	private int @bool;
+
+	public object OneMonster;
+
+	public GameObject Hero;
+}

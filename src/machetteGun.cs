@@ -1,0 +1,169 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+// Attach MG script to the weapon to use
+
+[Serializable]
+public class machetteGun : MonoBehaviour
+{
+	public float range = 3.0f;
+	public float fireRate = 0.1f;
+	public float force = 10.0f;
+	public float damage = 5.0f;
+	public int bulletsPerClip = 666666;
+	public int clips = 20;
+	public int reloadTime = 1;
+	// private variables
+	private ParticleEmitter hitParticles;
+	// muzzle flash
+	// Assign the flash to this variable
+	public Renderer muzzleFlash;
+	private int bulletsLeft;
+	private float nextFireTime;
+	/// <summary>
+	/// Starts at -1 so no frame counts as a shot frame before the first shot.
+	/// </summary>
+	private int m_LastFrameShot = -1;
+	public virtual void Start()
+	{
+		// Take 001 is set to play once, so each Fire call restarts a single swing.
+		animation.Stop();
+		AnimationState MainTake001 = animation["Take 001"];
+		MainTake001.wrapMode = WrapMode.Once;
+		hitParticles = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
+		if (hitParticles)
+			hitParticles.emit = false;
+		// We don't want to emit particles all the time, only when we hit something.
+		// We start with a full clip
+		bulletsLeft = bulletsPerClip;
+	}
+
+    //
+	// Check if we should disable the muzzleflash (only if enough frames have passed since we
+	// fired our last shot)
+    //
+
+    public virtual void LateUpdate()
+    {
+        // The flash shows only on frames with a shot. On the first frame without one, the
+        // component disables itself, so LateUpdate stops until FireOneShot enables it again.
+        if (muzzleFlash)
+            if (m_LastFrameShot == Time.frameCount)
+            {
+                // Rotate the muzzle flash by a random angle each frame
+                muzzleFlash.transform.localRotation = Quaternion.AngleAxis(
+                    UnityEngine.Random.value * 360,
+                    Vector3.forward);
+                muzzleFlash.enabled = true;
+            }
+            else
+            {
+                // Disable muzzle flash after we've just fired a shot
+                muzzleFlash.enabled = false;
+                enabled = false;
+            }
+    }
+
+
+    //
+    // Main fire function
+    //
+
+    public virtual void Fire()
+    {
+        // The animation plays even when the clip is empty.
+        animation.Play("Take 001");
+        // no bullets left, eh?
+        if (bulletsLeft == 0)
+            return;
+
+        // We can only fire another shot if a certain amount of time
+        // has passed after the last shot!
+        if (Time.time - fireRate > nextFireTime)
+            nextFireTime = Time.time - Time.deltaTime;
+
+		// We push back time until there is one frame worth delta time left
+		// The loop makes sure that framerate spikes don't produce bad results.
+        while (nextFireTime < Time.time && bulletsLeft != 0)
+        {
+            // Catch-up firing: with fireRate 0.1 and a 0.35 s frame after a pause, nextFireTime
+            // starts at now - 0.35 and four shots fire. fireRate must be above zero, or one call
+            // empties the clip.
+            FireOneShot();
+            nextFireTime += fireRate;
+        }
+    }
+
+
+    //
+    // One particular shot is fired, evaluate raycast collisions
+    //
+
+    public virtual void FireOneShot()
+    {
+		// The sound restarts on every shot.
+		audio.Play();
+
+
+        Vector3 direction = transform.TransformDirection(Vector3.forward);
+        RaycastHit hit = new RaycastHit();
+
+        // Hits beyond range are ignored, but the bullet is still spent.
+        if (Physics.Raycast(transform.position, direction, out hit, range))
+        {
+            // Apply a force to the rigidbody we hit, to make it fly
+            if (hit.rigidbody)
+                hit.rigidbody.AddForceAtPosition(force * direction, hit.point);
+            if (hitParticles)
+            {
+                hitParticles.transform.position = hit.point;
+                hitParticles.transform.rotation =
+                    Quaternion.FromToRotation(Vector3.up, hit.normal);
+                hitParticles.Emit();
+            }
+
+            // send damage to what was hit
+            hit.collider.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+        }
+        // Keep track of how many bullets are left in our current clip
+        bulletsLeft--;
+
+        // Register that we shot this frame,
+        // so that the LateUpdate function enabled the muzzleflash renderer for one frame
+        m_LastFrameShot = Time.frameCount;
+        // Re-enables the component so LateUpdate runs and can show the flash.
+        enabled = true;
+
+        // Reload gun in reload Time
+        if (bulletsLeft == 0)
+            StartCoroutine_Auto(Reload());
+  
+
+    }
+
+
+    // Coroutine: picks up more bullets
+    public virtual IEnumerator Reload()
+    {
+        // reloadTime is whole seconds.
+        yield return new WaitForSeconds(reloadTime);
+
+        // There is only "clips" amount of clips in backpack, therefore
+        if (clips > 0)
+        {
+            // subtract from clips amount of ammo we're currently carrying
+            clips--;
+            // With no clips left, bulletsLeft stays 0 and Fire returns early from then on.
+            bulletsLeft = bulletsPerClip;
+        }
+    }
+    public virtual int GetBulletsLeft()
+    {
+        return bulletsLeft;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
