@@ -99,6 +99,7 @@ public class Magnum : MonoBehaviour
             UnityScript.Lang.UnityRuntimeServices.Invoke((object)hit.collider, "SendMessageUpwards", new object[]{"ApplyDamage", (object)damage, (object)SendMessageOptions.DontRequireReceiver}, typeof(UnityEngine.MonoBehaviour));
         }
         bulletsLeft = checked(bulletsLeft - 1);
+        GameObject.Find("Ammo_Text").SendMessageUpwards("ApplyBalle", GetBulletsLeft(), SendMessageOptions.DontRequireReceiver);
         // nbtotal counts every shot and is not tied to clips or bulletsLeft.
         nbtotal = checked(nbtotal - 1);
         // LateUpdate shows the flash only for this frame number; enabling restarts LateUpdate.

@@ -52,6 +52,7 @@ public class PlayerWeapons : MonoBehaviour
 	public virtual void ApplyFourrure(int Up)
 	{
 		fourrure = fourrure + Up;
+		GameObject.Find("FourrureText").SendMessageUpwards("ApplyFourrure", Up, SendMessageOptions.DontRequireReceiver );
 	}
 	public virtual void ApplyScore(int Up)
 	{
@@ -89,6 +90,7 @@ public class PlayerWeapons : MonoBehaviour
 				
 					gameObject.audio.Play();
 					blood = blood - 30000;
+					GameObject.Find("HuD_Liquide_Jauge").SendMessageUpwards("ApplySangMoins", -30000, SendMessageOptions.DontRequireReceiver );
 				
 					// Sends the new blood total so the counter display can update.
 					GameObject.Find("BloodText").SendMessageUpwards("ApplyBloodNew", blood, SendMessageOptions.DontRequireReceiver );
@@ -104,6 +106,7 @@ public class PlayerWeapons : MonoBehaviour
 				
 					gameObject.audio.Play();
 					blood = blood - 55000;
+					GameObject.Find("HuD_Liquide_Jauge").SendMessageUpwards("ApplySangMoins", -55000, SendMessageOptions.DontRequireReceiver );
 				
 					GameObject.Find("BloodText").SendMessageUpwards("ApplyBloodNew", blood, SendMessageOptions.DontRequireReceiver );
 					can_use_shotgun=1;
@@ -119,6 +122,7 @@ public class PlayerWeapons : MonoBehaviour
 				
 					gameObject.audio.Play();
 					blood = blood - 100000;
+					GameObject.Find("HuD_Liquide_Jauge").SendMessageUpwards("ApplySangMoins", -100000, SendMessageOptions.DontRequireReceiver );
 				
 					GameObject.Find("BloodText").SendMessageUpwards("ApplyBloodNew", blood, SendMessageOptions.DontRequireReceiver );
 					can_use_m16=1;
@@ -132,6 +136,7 @@ public class PlayerWeapons : MonoBehaviour
 				
 					gameObject.audio.Play();
 					blood = blood - 200000;
+					GameObject.Find("HuD_Liquide_Jauge").SendMessageUpwards("ApplySangMoins", -200000, SendMessageOptions.DontRequireReceiver );
 				
 					GameObject.Find("BloodText").SendMessageUpwards("ApplyBloodNew", blood, SendMessageOptions.DontRequireReceiver );
 					can_use_launcher = 1;

@@ -12,9 +12,9 @@ using UnityScript.Lang;
 		if (this.@bool == 0)
 		{
 			global::UnityEngine.GameObject[] array = GameObject.FindGameObjectsWithTag("Monstre");
-			// Int Range excludes the max, so the last element in the array is never picked; an
-			// empty array gives an index error.
-			this.OneMonster = array[UnityEngine.Random.Range(0, array.Length - 1)];
+			// Int Range excludes the max, so any element can be picked; an empty array gives an
+			// index error.
+			this.OneMonster = array[UnityEngine.Random.Range(0, array.Length)];
 			// Moves 0.1 units per frame on x toward the target, so speed depends on frame rate.
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", base.transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "x"))))
 			{

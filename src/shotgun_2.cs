@@ -149,6 +149,7 @@ public class shotgun_2 : MonoBehaviour
         }
         // Keep track of how many bullets are left in our current clip
         bulletsLeft--;
+        GameObject.Find("Ammo_Text").SendMessageUpwards("ApplyBalle", GetBulletsLeft(), SendMessageOptions.DontRequireReceiver);
 
         // Register that we shot this frame,
         // so that the LateUpdate function enabled the muzzleflash renderer for one frame
