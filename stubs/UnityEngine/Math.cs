@@ -184,7 +184,13 @@ namespace UnityEngine
 
     public static class Random
     {
-        static readonly System.Random random = new System.Random();
+        static System.Random random = new System.Random();
+
+        /// <summary>Starts the sequence anew from a seed, for a run that can be repeated.</summary>
+        public static int seed
+        {
+            set => random = new System.Random(value);
+        }
 
         /// <summary>A whole number from min up to but not including max; min where the two are equal.</summary>
         public static int Range(int min, int max) => min < max ? random.Next(min, max) : min;
