@@ -44,11 +44,17 @@ public abstract class Scene
             Host.Frame(0.02f, held);
     }
 
-    /// <summary>Hunter_1 with its PlayerWeapons and the HUD, music and counters that a kill reaches.</summary>
-    protected static GameObject Hud()
+    /// <summary>
+    /// Hunter_1 with PlayerWeapons over that many blank weapons, and the HUD, music and counters that
+    /// a kill reaches.
+    /// </summary>
+    protected static GameObject Hud(int weapons = 0)
     {
         GameObject hunter = Make("Hunter_1", typeof(Collider));
-        Child(hunter, "PlayerWeapons", typeof(AudioSource), typeof(PlayerWeapons));
+        GameObject holder = Child(hunter, "PlayerWeapons", typeof(AudioSource));
+        for (int i = 0; i < weapons; i++)
+            Child(holder, "weapon " + i);
+        holder.AddComponent<PlayerWeapons>();
         Make("Score", typeof(GUIText), typeof(Score));
         Make("BloodText", typeof(GUIText), typeof(BloodText));
         Make("FourrureText", typeof(GUIText), typeof(FourrureText));
