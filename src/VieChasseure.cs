@@ -94,7 +94,7 @@ using UnityScript.Lang;
 		}
 	}
 
-	public void ApplyDamage(int damage)
+	public void ApplyDamage(float damage)
 	{
 		// Point is never set here, so it stays 0 unless changed elsewhere.
 		GameObject.Find("Score").gameObject.SendMessageUpwards("ApplyScore", this.Point, SendMessageOptions.DontRequireReceiver);

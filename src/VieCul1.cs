@@ -61,11 +61,11 @@ using UnityScript.Lang;
 		this.RotateTowards(this.Hero.transform.position);
 	}
 
-	public void ApplyDamage(int damage)
+	public void ApplyDamage(float damage)
 	{
 		if (this.IsDead == 0)
 		{
-			this.o -= damage;
+			this.o = (int)(this.o - damage);
 			// Death needs o below zero, so exactly 0 remaining survives; 20 hit points need over
 			// 20 damage.
 			if (this.o < 0)

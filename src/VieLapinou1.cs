@@ -61,13 +61,13 @@ public class VieLapinou1 : MonoBehaviour
         }
     }
 
-    public virtual void ApplyDamage(int damage)
+    public virtual void ApplyDamage(float damage)
     {
         if (IsDead == 0)
         {
             // p starts at 10, so a hit of 10 leaves 0, which is not below zero; a second hit
             // kills. checked throws on int overflow.
-            p = checked(p - damage);
+            p = checked((int)(p - damage));
             if (p < 0)
             {
                 GameObject.Find("HuD_Liquide_Jauge").gameObject.SendMessageUpwards("ApplySang", blood, SendMessageOptions.DontRequireReceiver);

@@ -55,12 +55,12 @@ public class VieLapinou2 : MonoBehaviour
         }
     }
 
-    public virtual void ApplyDamage(int damage)
+    public virtual void ApplyDamage(float damage)
     {
         if (IsDead == 0)
         {
             // q starts at 200. Twenty hits of 10 leave exactly 0, so the 21st kills.
-            q = checked(q - damage);
+            q = checked((int)(q - damage));
             if (q < 0)
             {
                 GameObject.Find("HuD_Liquide_Jauge").gameObject.SendMessageUpwards("ApplySang", blood, SendMessageOptions.DontRequireReceiver);

@@ -65,13 +65,13 @@ public class VieOurs1 : MonoBehaviour
         }
     }
 
-    public virtual void ApplyDamage(int damage)
+    public virtual void ApplyDamage(float damage)
     {
         if (IsDead == 0)
         {
             // r starts at 40. Four hits of 10 leave 0, so the fifth kills; checked throws on
             // overflow.
-            r = checked(r - damage);
+            r = checked((int)(r - damage));
             if (r < 0)
             {
                 GameObject.Find("HuD_Liquide_Jauge").gameObject.SendMessageUpwards("ApplySang", blood, SendMessageOptions.DontRequireReceiver);

@@ -81,7 +81,7 @@ public class ViePeta : MonoBehaviour
         }
     }
 
-    public virtual void ApplyDamage(int damage)
+    public virtual void ApplyDamage(float damage)
     {
         // There is no health or death check, so every hit, even after death, adds Point (-20) to
         // the score.

@@ -70,13 +70,13 @@ public class VieUto : MonoBehaviour
         }
     }
 
-    public virtual void ApplyDamage(int damage)
+    public virtual void ApplyDamage(float damage)
     {
         if (IsDead == 0)
         {
             // s starts at 30. Three hits of 10 leave 0, so the fourth kills; checked throws on
             // overflow.
-            s = checked(s - damage);
+            s = checked((int)(s - damage));
             if (s < 0)
             {
                 GameObject.Find("HuD_Liquide_Jauge").gameObject.SendMessageUpwards("ApplySang", blood, SendMessageOptions.DontRequireReceiver);

@@ -13,7 +13,7 @@ public class CreatureTests : Scene
         return creature;
     }
 
-    static void Hit(GameObject target, string message, int damage)
+    static void Hit(GameObject target, string message, object damage)
     {
         target.SendMessageUpwards(message, damage, SendMessageOptions.DontRequireReceiver);
     }
@@ -32,7 +32,7 @@ public class CreatureTests : Scene
         int Field(string name) => (int)type.GetField(name).GetValue(life);
         int start = Field(hitPoints), blood = Field("blood"), fur = Field("fourrure"), points = Field("points");
 
-        Hit(creature, "ApplyDamage", start);
+        Hit(creature, "ApplyDamage", (float)start); // the guns and explosions send a float
         Assert.Equal("", Text("Score"));
         Assert.Null(creature.GetComponent<Renderer>().material.mainTexture);
         Hit(creature, "ApplyDamage", 1);

@@ -307,21 +307,26 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Calls the script's method of that name that takes the arguments, or none of them, with a
-        /// number converted to the parameter's type; a returned IEnumerator runs as a coroutine.
+        /// Calls the script's method of that name that takes the arguments, or none of them; a number
+        /// passes only where it widens to the parameter's type (an int for a float), else the call
+        /// fails with the engine's error. A returned IEnumerator runs as a coroutine.
         /// </summary>
         internal bool Call(string methodName, object[] args)
         {
             MethodInfo method = Find(methodName, args.Length) ?? (args.Length > 0 ? Find(methodName, 0) : null);
             if (method == null)
                 return false;
-            object[] values = method.GetParameters()
-                .Select((p, i) => args[i] == null || p.ParameterType.IsInstanceOfType(args[i]) ? args[i] : Convert.ChangeType(args[i], p.ParameterType))
-                .ToArray();
+            object[] values = method.GetParameters().Length == 0 ? new object[0] : args;
             object result;
             try
             {
                 result = method.Invoke(this, values);
+            }
+            catch (ArgumentException)
+            {
+                Console.Error.WriteLine("Failed to call function " + methodName + " of class " + GetType().Name + ": it takes "
+                    + method.GetParameters()[0].ParameterType.Name + ", not " + args[0].GetType().Name);
+                return true;
             }
             catch (TargetInvocationException e)
             {
