@@ -32,6 +32,10 @@ using UnityScript.Lang;
 		{
 			base.guiTexture.pixelInset = new Rect(-370f, -170f, 112f, 25f);
 		}
+		if (264 * this.ScoreBlood / 250000 > 264)
+		{
+			base.guiTexture.pixelInset = new Rect(-370f, -170f, 112f, 264f);
+		}
 	}
 
 	private int ScoreBlood;
