@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
  public class Ammo_Text : MonoBehaviour
@@ -19,7 +17,7 @@ using UnityScript.Lang;
 		}
 		else
 		{
-			base.guiText.text = RuntimeServices.op_Addition(string.Empty, balle);
+			base.guiText.text = "" + balle;
 		}
 	}
 }

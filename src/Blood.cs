@@ -1,8 +1,5 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Projectile that spawns an effect where it first touches. Objects tagged Humain also receive
@@ -19,9 +16,9 @@ public class Blood : MonoBehaviour
     {
         // The first contact gives the point and normal used for the effect below.
         var hitPoint = collision.contacts[0];
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(UnityScript.Lang.UnityRuntimeServices.GetProperty((object)collision.gameObject, "tag"), "Humain"))
+        if (collision.gameObject.tag == "Humain")
         {
-            UnityScript.Lang.UnityRuntimeServices.Invoke((object)collision.gameObject, "SendMessageUpwards", new object[]{"ApplyBlood", damage, SendMessageOptions.DontRequireReceiver}, typeof(UnityEngine.MonoBehaviour));
+            collision.gameObject.SendMessageUpwards("ApplyBlood", damage, SendMessageOptions.DontRequireReceiver);
             // Destroy is deferred to the end of the frame, so the effect below is still spawned.
             UnityEngine.Object.Destroy(gameObject);
         }

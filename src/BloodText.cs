@@ -1,8 +1,5 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// On-screen blood total.
@@ -23,7 +20,7 @@ public class BloodText : MonoBehaviour
     {
         blood = checked(blood + Up);
         // Concatenating with an empty string turns the int into display text.
-        this.guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, blood);
+        this.guiText.text = "" + blood;
     }
 
     /// <summary>
@@ -32,7 +29,7 @@ public class BloodText : MonoBehaviour
     public virtual void ApplyBloodNew(int Up)
     {
         blood = Up;
-        this.guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, blood);
+        this.guiText.text = "" + blood;
     }
 
     public virtual void Main()

@@ -1,8 +1,5 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// On-screen fur total, increased once per kill.
@@ -20,7 +17,7 @@ public class FourrureText : MonoBehaviour
     {
         fourrure = checked(fourrure + Up);
         // Concatenating with an empty string gives the int's text.
-        this.guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, fourrure);
+        this.guiText.text = "" + fourrure;
     }
 
     public virtual void Main()

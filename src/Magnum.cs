@@ -1,9 +1,6 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using System.Collections;
-using UnityScript.Lang;
 
 [Serializable]
 public class Magnum : MonoBehaviour
@@ -96,7 +93,7 @@ public class Magnum : MonoBehaviour
                 hitParticles.Emit();
             }
             // Any hit collider gets ApplyDamage, with or without a rigidbody.
-            UnityScript.Lang.UnityRuntimeServices.Invoke((object)hit.collider, "SendMessageUpwards", new object[]{"ApplyDamage", (object)damage, (object)SendMessageOptions.DontRequireReceiver}, typeof(UnityEngine.MonoBehaviour));
+            hit.collider.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
         }
         bulletsLeft = checked(bulletsLeft - 1);
         GameObject.Find("Ammo_Text").SendMessageUpwards("ApplyBalle", GetBulletsLeft(), SendMessageOptions.DontRequireReceiver);

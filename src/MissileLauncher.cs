@@ -1,8 +1,5 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Fires one projectile per press of Fire1 along this object's forward axis.
@@ -23,7 +20,7 @@ public class MissileLauncher : MonoBehaviour
             clone.velocity = transform.TransformDirection(new Vector3((float)0, (float)0, (float)speed));
             // Keeps the projectile from colliding with the collider on this object's root the
             // moment it spawns.
-            Physics.IgnoreCollision((Collider)(object)RuntimeServices.Coerce(UnityScript.Lang.UnityRuntimeServices.GetProperty((object)clone, "collider"), typeof(Collider)), (Collider)(object)RuntimeServices.Coerce(UnityScript.Lang.UnityRuntimeServices.GetProperty((object)UnityScript.Lang.UnityRuntimeServices.GetProperty((object)this.transform, "root"), "collider"), typeof(Collider)));
+            Physics.IgnoreCollision(clone.collider, transform.root.collider);
         }
     }
 

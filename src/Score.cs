@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
  public class Score : MonoBehaviour
@@ -29,7 +27,7 @@ using UnityScript.Lang;
 		{
 			this.score = 0;
 		}
-		base.guiText.text = RuntimeServices.op_Addition(string.Empty, this.score);
+		base.guiText.text = "" + this.score;
 		GameObject gameObject = GameObject.Find("EmptyPolka");
 		GameObject gameObject2 = GameObject.Find("EmptyMetal");
 		// Mutes one track and unmutes the other while scoring; FinSon reverses this.

@@ -1,8 +1,6 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
+using System.Globalization;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
  public class Timer : MonoBehaviour
@@ -35,10 +33,10 @@ using UnityScript.Lang;
 				GameObject.Find("Score").SendMessageUpwards("ApplyShowScore");
 			}
 			base.guiText.fontSize = 36;
-			base.guiText.text = RuntimeServices.op_Addition(string.Empty, Time.time);
+			base.guiText.text = Time.time.ToString(CultureInfo.InvariantCulture);
 			return;
 		}
-		base.guiText.text = RuntimeServices.op_Addition(string.Empty, Time.time);
+		base.guiText.text = Time.time.ToString(CultureInfo.InvariantCulture);
 	}
 
 	private int GameTime;

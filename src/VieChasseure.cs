@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
  public class VieChasseure : MonoBehaviour
@@ -16,7 +14,7 @@ using UnityScript.Lang;
 			// index error.
 			this.OneMonster = array[UnityEngine.Random.Range(0, array.Length)];
 			// Moves 0.1 units per frame on x toward the target, so speed depends on frame rate.
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", base.transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "x"))))
+			if (base.transform.position.x > this.OneMonster.transform.position.x)
 			{
 				Transform transform = base.transform;
 				Vector3 position = base.transform.position;
@@ -31,7 +29,7 @@ using UnityScript.Lang;
 				transform2.position = position2;
 			}
 			// Same 0.1-unit step on z; y is never changed.
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", base.transform.position.z, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "z"))))
+			if (base.transform.position.z > this.OneMonster.transform.position.z)
 			{
 				Transform transform3 = base.transform;
 				Vector3 position3 = base.transform.position;
@@ -49,7 +47,7 @@ using UnityScript.Lang;
 			this.@bool = 1;
 			return;
 		}
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", base.transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "x"))))
+		if (base.transform.position.x > this.OneMonster.transform.position.x)
 		{
 			Transform transform5 = base.transform;
 			Vector3 position5 = base.transform.position;
@@ -63,7 +61,7 @@ using UnityScript.Lang;
 			float num6 = position6.x = base.transform.position.x + 0.1f;
 			transform6.position = position6;
 		}
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", base.transform.position.z, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "z"))))
+		if (base.transform.position.z > this.OneMonster.transform.position.z)
 		{
 			Transform transform7 = base.transform;
 			Vector3 position7 = base.transform.position;
@@ -78,18 +76,11 @@ using UnityScript.Lang;
 			transform8.position = position8;
 		}
 		// Straight-line 3D distance to the target, e.g. offsets 3, 4, 0 give 5.
-		float num9 = Mathf.Sqrt(RuntimeServices.UnboxSingle(RuntimeServices.Invoke(typeof(Mathf), "Abs", new object[]
-		{
-			RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "x"), base.transform.position.x), RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "x"), base.transform.position.x)), RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "z"), base.transform.position.z), RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "z"), base.transform.position.z))), RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "y"), base.transform.position.y), RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(this.OneMonster, "transform"), "position"), "y"), base.transform.position.y)))
-		})));
+		float num9 = Mathf.Sqrt(Mathf.Abs((this.OneMonster.transform.position.x - base.transform.position.x) * (this.OneMonster.transform.position.x - base.transform.position.x) + (this.OneMonster.transform.position.z - base.transform.position.z) * (this.OneMonster.transform.position.z - base.transform.position.z) + (this.OneMonster.transform.position.y - base.transform.position.y) * (this.OneMonster.transform.position.y - base.transform.position.y)));
 		// Within 6 units the target is told it was caught and a new one is picked next frame.
 		if (num9 < 6f)
 		{
-			UnityRuntimeServices.Invoke(this.OneMonster, "SendMessageUpwards", new object[]
-			{
-				"ApplyDamageChasseur",
-				SendMessageOptions.DontRequireReceiver
-			}, typeof(MonoBehaviour));
+			this.OneMonster.SendMessageUpwards("ApplyDamageChasseur", SendMessageOptions.DontRequireReceiver);
 			this.@bool = 0;
 		}
 	}
@@ -133,7 +124,7 @@ using UnityScript.Lang;
 
 	private int @bool;
 
-	public object OneMonster;
+	public GameObject OneMonster;
 
 	public GameObject Hero;
 }

@@ -1,9 +1,6 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using System.Collections;
-using UnityScript.Lang;
 
 /// <summary>
 /// Explosion that runs once when spawned. It pushes and damages every rigidbody in range, then

@@ -110,7 +110,7 @@ public class CreatureTests : Scene
             GameObject rival = Creature(typeof(VieChasseure), Vector3.zero);
             rival.tag = "Humain";
             Frames(1);
-            return ((GameObject)rival.GetComponent<VieChasseure>().OneMonster).name;
+            return rival.GetComponent<VieChasseure>().OneMonster.name;
         }).Distinct();
         Assert.Equal(new[] { "first", "last" }, picked.OrderBy(name => name));
     }
