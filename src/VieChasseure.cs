@@ -7,7 +7,7 @@ using UnityEngine;
 	public void Update()
 	{
 		// State 0 picks a new target; state 1 keeps chasing the same one.
-		if (this.@bool == 0)
+		if (this.chasing == 0)
 		{
 			global::UnityEngine.GameObject[] array = GameObject.FindGameObjectsWithTag("Monstre");
 			// Int Range excludes the max, so any element can be picked; an empty array gives an
@@ -16,72 +16,64 @@ using UnityEngine;
 			// Moves 0.1 units per frame on x toward the target, so speed depends on frame rate.
 			if (base.transform.position.x > this.OneMonster.transform.position.x)
 			{
-				Transform transform = base.transform;
 				Vector3 position = base.transform.position;
-				float num = position.x = base.transform.position.x - 0.1f;
-				transform.position = position;
+				position.x = base.transform.position.x - 0.1f;
+				base.transform.position = position;
 			}
 			else
 			{
-				Transform transform2 = base.transform;
 				Vector3 position2 = base.transform.position;
-				float num2 = position2.x = base.transform.position.x + 0.1f;
-				transform2.position = position2;
+				position2.x = base.transform.position.x + 0.1f;
+				base.transform.position = position2;
 			}
 			// Same 0.1-unit step on z; y is never changed.
 			if (base.transform.position.z > this.OneMonster.transform.position.z)
 			{
-				Transform transform3 = base.transform;
 				Vector3 position3 = base.transform.position;
-				float num3 = position3.z = base.transform.position.z - 0.1f;
-				transform3.position = position3;
+				position3.z = base.transform.position.z - 0.1f;
+				base.transform.position = position3;
 			}
 			else
 			{
-				Transform transform4 = base.transform;
 				Vector3 position4 = base.transform.position;
-				float num4 = position4.z = base.transform.position.z + 0.1f;
-				transform4.position = position4;
+				position4.z = base.transform.position.z + 0.1f;
+				base.transform.position = position4;
 			}
 			// After the first step, later frames chase the chosen target.
-			this.@bool = 1;
+			this.chasing = 1;
 			return;
 		}
 		if (base.transform.position.x > this.OneMonster.transform.position.x)
 		{
-			Transform transform5 = base.transform;
 			Vector3 position5 = base.transform.position;
-			float num5 = position5.x = base.transform.position.x - 0.1f;
-			transform5.position = position5;
+			position5.x = base.transform.position.x - 0.1f;
+			base.transform.position = position5;
 		}
 		else
 		{
-			Transform transform6 = base.transform;
 			Vector3 position6 = base.transform.position;
-			float num6 = position6.x = base.transform.position.x + 0.1f;
-			transform6.position = position6;
+			position6.x = base.transform.position.x + 0.1f;
+			base.transform.position = position6;
 		}
 		if (base.transform.position.z > this.OneMonster.transform.position.z)
 		{
-			Transform transform7 = base.transform;
 			Vector3 position7 = base.transform.position;
-			float num7 = position7.z = base.transform.position.z - 0.1f;
-			transform7.position = position7;
+			position7.z = base.transform.position.z - 0.1f;
+			base.transform.position = position7;
 		}
 		else
 		{
-			Transform transform8 = base.transform;
 			Vector3 position8 = base.transform.position;
-			float num8 = position8.z = base.transform.position.z + 0.1f;
-			transform8.position = position8;
+			position8.z = base.transform.position.z + 0.1f;
+			base.transform.position = position8;
 		}
 		// Straight-line 3D distance to the target, e.g. offsets 3, 4, 0 give 5.
-		float num9 = Mathf.Sqrt(Mathf.Abs((this.OneMonster.transform.position.x - base.transform.position.x) * (this.OneMonster.transform.position.x - base.transform.position.x) + (this.OneMonster.transform.position.z - base.transform.position.z) * (this.OneMonster.transform.position.z - base.transform.position.z) + (this.OneMonster.transform.position.y - base.transform.position.y) * (this.OneMonster.transform.position.y - base.transform.position.y)));
+		float distance = Mathf.Sqrt(Mathf.Abs((this.OneMonster.transform.position.x - base.transform.position.x) * (this.OneMonster.transform.position.x - base.transform.position.x) + (this.OneMonster.transform.position.z - base.transform.position.z) * (this.OneMonster.transform.position.z - base.transform.position.z) + (this.OneMonster.transform.position.y - base.transform.position.y) * (this.OneMonster.transform.position.y - base.transform.position.y)));
 		// Within 6 units the target is told it was caught and a new one is picked next frame.
-		if (num9 < 6f)
+		if (distance < 6f)
 		{
 			this.OneMonster.SendMessageUpwards("ApplyDamageChasseur", SendMessageOptions.DontRequireReceiver);
-			this.@bool = 0;
+			this.chasing = 0;
 		}
 	}
 
@@ -122,7 +114,7 @@ using UnityEngine;
 
 	private int Point;
 
-	private int @bool;
+	private int chasing;
 
 	public GameObject OneMonster;
 

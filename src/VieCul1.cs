@@ -41,13 +41,11 @@ using UnityEngine;
 				{
 					num2 += 0.1f * (UnityEngine.Random.value / 2f);
 				}
-				float num4 = num;
 				Vector3 position = base.transform.position;
-				float num5 = position.x = num4;
+				position.x = num;
 				base.transform.position = position;
-				float num6 = num2;
 				Vector3 position2 = base.transform.position;
-				float num7 = position2.z = num6;
+				position2.z = num2;
 				base.transform.position = position2;
 			}
 		}

@@ -28,7 +28,6 @@ public class VieLapinou1 : MonoBehaviour
             Vector3 position;
             Vector3 position2;
             float posZ;
-            float coordinate;
             posX = transform.position.x;
             posZ = transform.position.z;
             // Only the x gap is compared, so a hunter far off along z still sets it moving.
@@ -44,16 +43,13 @@ public class VieLapinou1 : MonoBehaviour
                 {
                     posZ = posZ - 0.5f * (UnityEngine.Random.value / 2);
                 }
-                coordinate = posX;
                 // Vector3 is a struct, so the position is copied, edited and assigned back whole.
                 position = transform.position;
-                float result;
-                position.x = (result = coordinate);
-                result = (transform.position = position).x;
-                coordinate = posZ;
+                position.x = posX;
+                transform.position = position;
                 position2 = transform.position;
-                position2.z = (result = coordinate);
-                result = (transform.position = position2).z;
+                position2.z = posZ;
+                transform.position = position2;
             }
         }
     }

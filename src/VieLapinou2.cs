@@ -28,7 +28,6 @@ public class VieLapinou2 : MonoBehaviour
             Vector3 position;
             Vector3 position2;
             float posZ;
-            float coordinate;
             posX = transform.position.x;
             posZ = transform.position.z;
             // The threshold is rerolled each frame between 0 and 5, so near the hunter it moves on
@@ -39,15 +38,12 @@ public class VieLapinou2 : MonoBehaviour
                 // scaled by frame time.
                 posX -= 0.2f * (UnityEngine.Random.value / 2);
                 posZ -= 0.1f * (UnityEngine.Random.value / 2);
-                coordinate = posX;
                 position = transform.position;
-                float result;
-                position.x = (result = coordinate);
-                result = (transform.position = position).x;
-                coordinate = posZ;
+                position.x = posX;
+                transform.position = position;
                 position2 = transform.position;
-                position2.z = (result = coordinate);
-                result = (transform.position = position2).z;
+                position2.z = posZ;
+                transform.position = position2;
             }
         }
     }

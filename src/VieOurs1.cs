@@ -27,7 +27,6 @@ public class VieOurs1 : MonoBehaviour
             Vector3 position;
             Vector3 position2;
             float posZ;
-            float coordinate;
             posX = transform.position.x;
             posZ = transform.position.z;
             // The x gap is compared with a value rolled each frame between 0 and 3.5, so movement
@@ -49,15 +48,12 @@ public class VieOurs1 : MonoBehaviour
                 {
                     posZ = posZ + 0.5f * (UnityEngine.Random.value / 2);
                 }
-                coordinate = posX;
                 position = transform.position;
-                float result;
-                position.x = (result = coordinate);
-                result = (transform.position = position).x;
-                coordinate = posZ;
+                position.x = posX;
+                transform.position = position;
                 position2 = transform.position;
-                position2.z = (result = coordinate);
-                result = (transform.position = position2).z;
+                position2.z = posZ;
+                transform.position = position2;
             }
         }
     }

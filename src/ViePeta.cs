@@ -25,9 +25,7 @@ public class ViePeta : MonoBehaviour
             Vector3 position2;
             float posZ;
             Vector3 position3;
-            float coordinate;
             Vector3 position4;
-            float result;
             posX = transform.position.x;
             posZ = transform.position.z;
             // Moves only while the x gap is between 1 and 6. It stops when too far and when close
@@ -38,31 +36,27 @@ public class ViePeta : MonoBehaviour
                 // steps are 0.15 down and 0.2 up, with no frame-time scaling.
                 if (!(posX <= Hero.transform.position.x))
                 {
-                    coordinate = posX - 0.13f;
                     position = transform.position;
-                    position.x = (result = coordinate);
-                    result = (transform.position = position).x;
+                    position.x = posX - 0.13f;
+                    transform.position = position;
                 }
                 else
                 {
-                    coordinate = posX + 0.15f;
                     position2 = transform.position;
-                    position2.x = (result = coordinate);
-                    result = (transform.position = position2).x;
+                    position2.x = posX + 0.15f;
+                    transform.position = position2;
                 }
                 if (!(posZ <= Hero.transform.position.z))
                 {
-                    coordinate = posZ - 0.15f;
                     position3 = transform.position;
-                    position3.z = (result = coordinate);
-                    result = (transform.position = position3).z;
+                    position3.z = posZ - 0.15f;
+                    transform.position = position3;
                 }
                 else
                 {
-                    coordinate = posZ + 0.2f;
                     position4 = transform.position;
-                    position4.z = (result = coordinate);
-                    result = (transform.position = position4).z;
+                    position4.z = posZ + 0.2f;
+                    transform.position = position4;
                 }
             }
         }

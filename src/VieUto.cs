@@ -28,7 +28,6 @@ public class VieUto : MonoBehaviour
             Vector3 position;
             Vector3 position2;
             float posZ;
-            float coordinate;
             posX = transform.position.x;
             posZ = transform.position.z;
             // Only the x gap is checked; z distance does not matter.
@@ -54,15 +53,12 @@ public class VieUto : MonoBehaviour
                 }
                 // Vector3 is a struct, so each axis is written through a copy that is assigned
                 // back.
-                coordinate = posX;
                 position = transform.position;
-                float result;
-                position.x = (result = coordinate);
-                result = (transform.position = position).x;
-                coordinate = posZ;
+                position.x = posX;
+                transform.position = position;
                 position2 = transform.position;
-                position2.z = (result = coordinate);
-                result = (transform.position = position2).z;
+                position2.z = posZ;
+                transform.position = position2;
             }
         }
     }
