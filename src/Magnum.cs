@@ -34,8 +34,8 @@ public class Magnum : MonoBehaviour
     public virtual void Start()
     {
         // Emission is turned off so particles appear only through Emit() at each hit.
-        hitParticles = (ParticleEmitter)(object)GetComponentInChildren(typeof(ParticleEmitter));
-        if ((bool)(UnityEngine.Object)hitParticles)
+        hitParticles = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
+        if (hitParticles)
             hitParticles.emit = false;
         bulletsLeft = bulletsPerClip;
     }
@@ -44,7 +44,7 @@ public class Magnum : MonoBehaviour
     {
         // The flash shows only on a frame that fired, spun randomly about its forward axis. On the
         // next frame it hides, and the component disables itself until a shot re-enables it.
-        if ((bool)(UnityEngine.Object)muzzleFlash)
+        if (muzzleFlash)
             if (m_LastFrameShot == Time.frameCount)
             {
                 muzzleFlash.transform.localRotation = Quaternion.AngleAxis(UnityEngine.Random.value * 360, Vector3.forward);
@@ -84,9 +84,9 @@ public class Magnum : MonoBehaviour
         hit = default(RaycastHit);
         if (Physics.Raycast(transform.position, forward, out hit, range))
         {
-            if ((bool)(UnityEngine.Object)hit.rigidbody)
+            if (hit.rigidbody)
                 hit.rigidbody.AddForceAtPosition(force * forward, hit.point);
-            if ((bool)(UnityEngine.Object)hitParticles)
+            if (hitParticles)
             {
                 hitParticles.transform.position = hit.point;
                 hitParticles.transform.rotation = Quaternion.FromToRotation(Vector3.up, hit.normal);

@@ -15,9 +15,9 @@ public class MissileLauncher : MonoBehaviour
     {
         if (Input.GetButtonDown("Fire1"))
         {
-            var clone = (Rigidbody)(object)UnityEngine.Object.Instantiate(projectile, transform.position, transform.rotation);
+            var clone = (Rigidbody)UnityEngine.Object.Instantiate(projectile, transform.position, transform.rotation);
             // Velocity is speed units per second along local z, 20 by default.
-            clone.velocity = transform.TransformDirection(new Vector3((float)0, (float)0, (float)speed));
+            clone.velocity = transform.TransformDirection(new Vector3(0, 0, speed));
             // Keeps the projectile from colliding with the collider on this object's root the
             // moment it spawns.
             Physics.IgnoreCollision(clone.collider, transform.root.collider);

@@ -68,7 +68,7 @@ public class VieLapinou1 : MonoBehaviour
                 GameObject.Find("BloodText").gameObject.SendMessageUpwards("ApplyBlood", blood, SendMessageOptions.DontRequireReceiver);
                 GameObject.Find("PlayerWeapons").gameObject.SendMessageUpwards("ApplyFourrure", fourrure, SendMessageOptions.DontRequireReceiver);
                 GameObject.Find("PlayerWeapons").gameObject.SendMessageUpwards("ApplyBlood", blood, SendMessageOptions.DontRequireReceiver);
-                renderer.material.mainTexture = (Texture)(object)Resources.Load("mort1");
+                renderer.material.mainTexture = (Texture)Resources.Load("mort1");
                 // Set last, so every later hit and Update is ignored and the counters are fed only
                 // once.
                 IsDead = 1;

@@ -61,7 +61,7 @@ public class VieLapinou2 : MonoBehaviour
                 GameObject.Find("BloodText").gameObject.SendMessageUpwards("ApplyBlood", blood, SendMessageOptions.DontRequireReceiver);
                 GameObject.Find("PlayerWeapons").gameObject.SendMessageUpwards("ApplyFourrure", fourrure, SendMessageOptions.DontRequireReceiver);
                 GameObject.Find("PlayerWeapons").gameObject.SendMessageUpwards("ApplyBlood", blood, SendMessageOptions.DontRequireReceiver);
-                renderer.material.mainTexture = (Texture)(object)Resources.Load("lapinMort");
+                renderer.material.mainTexture = (Texture)Resources.Load("lapinMort");
                 // Set after the reports, so a dead animal sends nothing again.
                 IsDead = 1;
             }

@@ -72,7 +72,7 @@ public class VieOurs1 : MonoBehaviour
                 GameObject.Find("BloodText").gameObject.SendMessageUpwards("ApplyBlood", blood, SendMessageOptions.DontRequireReceiver);
                 GameObject.Find("PlayerWeapons").gameObject.SendMessageUpwards("ApplyFourrure", fourrure, SendMessageOptions.DontRequireReceiver);
                 GameObject.Find("PlayerWeapons").gameObject.SendMessageUpwards("ApplyBlood", blood, SendMessageOptions.DontRequireReceiver);
-                renderer.material.mainTexture = (Texture)(object)Resources.Load("oursMort");
+                renderer.material.mainTexture = (Texture)Resources.Load("oursMort");
                 // Marked after reporting, so later damage and movement are skipped.
                 IsDead = 1;
             }

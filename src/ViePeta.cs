@@ -64,11 +64,11 @@ public class ViePeta : MonoBehaviour
         {
             timer = checked(timer + 1);
             if (timer == 1)
-                renderer.material.mainTexture = (Texture)(object)Resources.Load("PETA_mort_1");
+                renderer.material.mainTexture = (Texture)Resources.Load("PETA_mort_1");
             if (timer == 15)
-                renderer.material.mainTexture = (Texture)(object)Resources.Load("PETA_mort_2");
+                renderer.material.mainTexture = (Texture)Resources.Load("PETA_mort_2");
             if (timer == 30)
-                renderer.material.mainTexture = (Texture)(object)Resources.Load("PETA_mort_3");
+                renderer.material.mainTexture = (Texture)Resources.Load("PETA_mort_3");
         }
     }
 

@@ -77,7 +77,7 @@ public class VieUto : MonoBehaviour
                 GameObject.Find("BloodText").gameObject.SendMessageUpwards("ApplyBlood", blood, SendMessageOptions.DontRequireReceiver);
                 GameObject.Find("PlayerWeapons").gameObject.SendMessageUpwards("ApplyFourrure", fourrure, SendMessageOptions.DontRequireReceiver);
                 GameObject.Find("PlayerWeapons").gameObject.SendMessageUpwards("ApplyBlood", blood, SendMessageOptions.DontRequireReceiver);
-                renderer.material.mainTexture = (Texture)(object)Resources.Load("utoMort");
+                renderer.material.mainTexture = (Texture)Resources.Load("utoMort");
                 // Set after the messages so the counters and score are fed exactly once.
                 IsDead = 1;
             }

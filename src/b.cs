@@ -16,12 +16,12 @@ public class b : MonoBehaviour
         for (int i = 0; i < colliders.Length; i = checked(i + 1))
         {
             // Skips entries that Unity reports as destroyed.
-            if (!(bool)(UnityEngine.Object)colliders[i])
+            if (!colliders[i])
             {
                 continue;
             }
             // Only colliders with a rigidbody are pushed or damaged.
-            if ((bool)(UnityEngine.Object)colliders[i].rigidbody)
+            if (colliders[i].rigidbody)
             {
                 colliders[i].rigidbody.AddExplosionForce(explosionPower, explosionPosition, explosionRadius, 3f);
                 var closestPoint = colliders[i].rigidbody.ClosestPointOnBounds(explosionPosition);
@@ -33,7 +33,7 @@ public class b : MonoBehaviour
                 colliders[i].rigidbody.SendMessageUpwards("ApplyDamage", hitPoints, SendMessageOptions.DontRequireReceiver);
             }
         }
-        if ((bool)(UnityEngine.Object)particleEmitter)
+        if (particleEmitter)
         {
             particleEmitter.emit = true;
             // With an emitter the object lives 0.5 s plus explosionTime, 1.5 s by default; without
