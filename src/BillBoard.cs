@@ -12,19 +12,19 @@ using UnityEngine;
 		}
 		// Every tagged object is asked each frame to face the player; objects without the handler
 		// are skipped.
-		foreach (GameObject gameObject in GameObject.FindGameObjectsWithTag("Monstre"))
+		foreach (GameObject monster in GameObject.FindGameObjectsWithTag("Monstre"))
 		{
-			gameObject.SendMessageUpwards("ApplyBillboard", SendMessageOptions.DontRequireReceiver);
+			monster.SendMessageUpwards("ApplyBillboard", SendMessageOptions.DontRequireReceiver);
 		}
-		foreach (GameObject gameObject2 in GameObject.FindGameObjectsWithTag("Humain"))
+		foreach (GameObject human in GameObject.FindGameObjectsWithTag("Humain"))
 		{
-			gameObject2.SendMessageUpwards("ApplyBillboard", SendMessageOptions.DontRequireReceiver);
+			human.SendMessageUpwards("ApplyBillboard", SendMessageOptions.DontRequireReceiver);
 		}
 	}
 
-	public void RotateTowards(Vector3 position, GameObject arg2)
+	public void RotateTowards(Vector3 position, GameObject target)
 	{
-		Vector3 vector = position - arg2.transform.position;
+		Vector3 vector = position - target.transform.position;
 		// Flattening the direction keeps the turn to the horizontal plane.
 		vector.y = 0f;
 		// Below 0.1 units LookRotation would get a near-zero vector, so no turn is made.
@@ -32,14 +32,14 @@ using UnityEngine;
 		{
 			return;
 		}
-		arg2.transform.rotation = Quaternion.Slerp(arg2.transform.rotation, Quaternion.LookRotation(vector), 5f * Time.deltaTime);
+		target.transform.rotation = Quaternion.Slerp(target.transform.rotation, Quaternion.LookRotation(vector), 5f * Time.deltaTime);
 		// Forces pitch to 90 degrees so the flat sprite stays upright after the slerp.
-		arg2.transform.eulerAngles = new Vector3(90f, arg2.transform.eulerAngles.y, 0f);
+		target.transform.eulerAngles = new Vector3(90f, target.transform.eulerAngles.y, 0f);
 	}
 
-	public void Billboard(GameObject arg1)
+	public void Billboard(GameObject target)
 	{
-		this.RotateTowards(this.Hunter_1.transform.position, arg1);
+		this.RotateTowards(this.Hunter_1.transform.position, target);
 	}
 
 	/// <summary>

@@ -28,11 +28,11 @@ using UnityEngine;
 			this.score = 0;
 		}
 		base.guiText.text = "" + this.score;
-		GameObject gameObject = GameObject.Find("EmptyPolka");
-		GameObject gameObject2 = GameObject.Find("EmptyMetal");
+		GameObject polka = GameObject.Find("EmptyPolka");
+		GameObject metal = GameObject.Find("EmptyMetal");
 		// Mutes one track and unmutes the other while scoring; FinSon reverses this.
-		gameObject.SendMessageUpwards("ApplyMute", true, SendMessageOptions.DontRequireReceiver);
-		gameObject2.SendMessageUpwards("ApplyMute", false, SendMessageOptions.DontRequireReceiver);
+		polka.SendMessageUpwards("ApplyMute", true, SendMessageOptions.DontRequireReceiver);
+		metal.SendMessageUpwards("ApplyMute", false, SendMessageOptions.DontRequireReceiver);
 		GameObject.Find("PlayerWeapons").SendMessageUpwards("ApplyScore", this.score, SendMessageOptions.DontRequireReceiver);
 		// Each score change pushes the music switch back by timeRate, e.g. scoring at 10 s holds
 		// it until 12.5 s.
@@ -41,10 +41,10 @@ using UnityEngine;
 
 	public void FinSon()
 	{
-		GameObject gameObject = GameObject.Find("EmptyPolka");
-		GameObject gameObject2 = GameObject.Find("EmptyMetal");
-		gameObject.SendMessageUpwards("ApplyMute", false, SendMessageOptions.DontRequireReceiver);
-		gameObject2.SendMessageUpwards("ApplyMute", true, SendMessageOptions.DontRequireReceiver);
+		GameObject polka = GameObject.Find("EmptyPolka");
+		GameObject metal = GameObject.Find("EmptyMetal");
+		polka.SendMessageUpwards("ApplyMute", false, SendMessageOptions.DontRequireReceiver);
+		metal.SendMessageUpwards("ApplyMute", true, SendMessageOptions.DontRequireReceiver);
 	}
 
 	public void ApplyShowScore()
